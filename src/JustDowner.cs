@@ -1,0 +1,29 @@
+using UnityEngine;
+using System.Collections;
+
+public class JustDowner : MonoBehaviour {
+    public Animator anim;
+    public GameObject xpvar;
+    public void P() {
+        // Restarts the Downer animation from its first frame on every layer.
+        anim.Play("Downer",-1, 0f);
+        StartCoroutine(J());
+    }
+
+    IEnumerator J() {
+        // With no bar assigned, falls back to an active object named "XPBar"; Find cannot see
+        // inactive objects.
+        if(xpvar == null) {
+            GameObject o = GameObject.Find("XPBar");
+            o.SetActive(false);
+            // Hides the bar for 3 seconds, then shows it again.
+            yield return new WaitForSeconds(3);
+            o.SetActive(true);
+        }
+        else {
+            xpvar.SetActive(false);
+            yield return new WaitForSeconds(3);
+            xpvar.SetActive(true);
+        }
+    }
+}
