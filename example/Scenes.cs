@@ -1,0 +1,302 @@
+// The host's part for the game's scenes: when SceneManager raises sceneLoaded, builds that scene's
+// objects as its scene file would, with every Inspector field filled.
+using System;
+using System.Linq;
+using System.Reflection;
+using NiobiumStudios;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using UnitySampleAssets.ImageEffects;
+
+public static class Scenes
+{
+    public static void Register() => SceneManager.sceneLoaded += (scene, mode) => Build(scene.name);
+
+    static void Build(string name)
+    {
+        switch (name)
+        {
+            case "Menu": Menu(); break;
+            case "Outside": case "Outside2": case "Outside3": case "Outside4": case "Outside5": Outside(); break;
+            case "Tutorial": Tutorial(); break;
+            case "Battle": case "1": case "3": Battle(name); break;
+            case "Movie": Movie(); break;
+            case "Map Generator": MapGenerator(); break;
+        }
+    }
+
+    static GameObject Make(string name, Transform parent = null, bool active = true)
+    {
+        var go = new GameObject(name);
+        go.transform.SetParent(parent);
+        go.SetActive(active);
+        return go;
+    }
+
+    static T Add<T>(string name, Transform parent = null, bool active = true) where T : Component, new() =>
+        Make(name, parent, active).AddComponent<T>();
+
+    static Transform Canvas() => Add<Canvas>("Canvas").transform;
+
+    static GameObject Prefab(string name) => Host.Prefab(Make(name));
+
+    static Text Label(string name, Transform parent, string text, bool active = true)
+    {
+        var label = Add<Text>(name, parent, active);
+        label.text = text;
+        return label;
+    }
+
+    /// <summary>Fills each empty Inspector field of an engine type with a fresh object named after the field.</summary>
+    static T Fill<T>(T script, Transform parent) where T : Component
+    {
+        foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
+        {
+            bool inspector = (field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsDefined(typeof(HideInInspector));
+            if (inspector && field.GetValue(script) == null) field.SetValue(script, Fresh(field.FieldType, field.Name, parent));
+        }
+        return script;
+    }
+
+    static object Fresh(Type type, string name, Transform parent)
+    {
+        if (type.IsArray && type.GetElementType() == typeof(AudioClip))
+            return new[] { new AudioClip { name = name + "1" }, new AudioClip { name = name + "2" } };
+        if (type.Namespace == null || !type.Namespace.StartsWith("UnityEngine")) return null;
+        if (type == typeof(GameObject)) return Make(name, parent);
+        if (type == typeof(Transform)) return Make(name, parent).transform;
+        if (!typeof(Component).IsAssignableFrom(type)) return Activator.CreateInstance(type) is UnityEngine.Object asset ? Named(asset, name) : null;
+        var go = Make(name, parent);
+        if (type == typeof(Button)) go.AddComponent<Image>();
+        return go.AddComponent(type);
+    }
+
+    static UnityEngine.Object Named(UnityEngine.Object asset, string name)
+    {
+        asset.name = name;
+        return asset;
+    }
+
+    static GameObject MainCamera(Transform parent = null)
+    {
+        var cam = Add<Camera>("Main Camera", parent).gameObject;
+        cam.tag = "MainCamera";
+        return cam;
+    }
+
+    static UltimateJoystick Joystick(Transform parent, bool active = true)
+    {
+        var stick = Add<UltimateJoystick>("Movement", parent, active);
+        stick.joystickName = "Movement";
+        stick.joystickBase = (RectTransform)Make("JoystickBase", stick.transform).transform;
+        stick.joystick = (RectTransform)Make("Joystick", stick.joystickBase).transform;
+        return stick;
+    }
+
+    static GameObject Player(Vector3 position, bool active = true)
+    {
+        var player = Make("Player", null, active);
+        player.tag = "Player";
+        player.transform.position = position;
+        player.AddComponent<BoxCollider>().size = new Vector3(1, 2, 1);
+        player.AddComponent<Rigidbody>();
+        player.AddComponent<Animator>();
+        MainCamera(player.transform);
+        return player;
+    }
+
+    static BoxCollider Box(GameObject go, Vector3 position, Vector3 size, bool trigger)
+    {
+        go.transform.position = position;
+        var box = go.AddComponent<BoxCollider>();
+        box.size = size;
+        box.isTrigger = trigger;
+        return box;
+    }
+
+    static void Menu()
+    {
+        var canvas = Canvas();
+        var cam = MainCamera();
+        var menu = Make("MenuManager", canvas);
+        var manager = menu.AddComponent<MenuManager>();
+        Fill(menu.AddComponent<MenuLanguage>(), canvas);
+        manager.colorSpeed = 5;
+        manager.LoadingScreen = Make("LoadingScreen", null, false);
+        manager.MultiplayerScreen = Make("MultiplayerScreen", canvas, false);
+        manager.Coins = Make("Coins", canvas, false);
+        manager.TutorialNotif = Make("TutorialNotif", canvas, false);
+        manager.ThirdEpPanel = Make("ThirdEpPanel", canvas, false);
+        Add<Text>("Message", manager.ThirdEpPanel.transform);
+        Fill(manager, canvas);
+        Make("NoAds", canvas);
+
+        var loading = manager.LoadingScreen.AddComponent<LoadingScreen>();
+        loading.destroyables = new[] { canvas.gameObject, cam };
+        loading.LoadPanel = Make("LoadPanel", loading.transform);
+        loading.txt = Add<Text>("txt", loading.LoadPanel.transform);
+        loading.circleBar = Add<Image>("circleBar", loading.LoadPanel.transform);
+        Fill(loading, loading.transform);
+
+        var rewards = Add<DailyRewards>("DailyRewards");
+        rewards.rewards = Enumerable.Range(1, 20).Select(day => new Reward { reward = day < 14 ? 10 * day : 5 }).ToList();
+    }
+
+    static void Outside()
+    {
+        var canvas = Canvas();
+        var ui = Fill(canvas.gameObject.AddComponent<UIHolder>(), canvas);
+        ui.GuiderText.gameObject.SetActive(false);
+        ui.computerScreen.SetActive(false);
+        ui.marketScreen.SetActive(false);
+        ui.evoPanel.SetActive(false);
+        var holder = canvas.gameObject.AddComponent<CanvasHolder>();
+        holder.RepelStatus = Make("RepelStatus", canvas, false);
+        holder.RepelStatus.AddComponent<Animator>();
+        holder.BikeScreen = Make("BikeScreen", canvas, false);
+        Fill(holder, canvas);
+        var stick = Joystick(canvas);
+
+        var player = Player(new Vector3(0, 1, 0));
+        var story = player.AddComponent<Player_Story>();
+        story.UJ = stick;
+        story.FP = player.AddComponent<FirstPersonController>();
+        story.FP.anim = player.GetComponent<Animator>();
+        Box(Make("Ground"), new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200), false);
+
+        var go = Make("Manager");
+        var manager = go.AddComponent<Manager>();
+        manager.canvas = canvas;
+        manager.LJoystick = stick.gameObject;
+        manager.CenterGO = Make("Center", null, false);
+        manager.MartGO = Make("Mart", null, false);
+        manager.BadgeWinnerPref = Prefab("BadgeWinner");
+        Fill(manager, go.transform);
+        Fill(go.AddComponent<Audio_Story>(), go.transform);
+        Fill(go.AddComponent<PanelSync>(), canvas);
+
+        var centerReturn = Make("CenterReturn");
+        centerReturn.transform.position = new Vector3(0, 1, -5);
+        Make("CenterSpot").transform.position = new Vector3(50, 1, 0);
+        Make("MartSpot").transform.position = new Vector3(80, 1, 0);
+        var door = Make("CenterDoor").AddComponent<MovePlayer>();
+        Box(door.gameObject, new Vector3(0, 1, 5), new Vector3(2, 2, 1), true);
+        door.Destination = GameObject.Find("CenterSpot").transform;
+        door.ReturnDestination = centerReturn.transform;
+
+        var panel = Make("SwitchPanel", canvas, false);
+        panel.AddComponent<Animator>();
+        Fill(panel.AddComponent<SwitchPanel>(), panel.transform);
+
+        var biomes = Fill(Add<Biomes>("Biomes"), null);
+        foreach (var prefab in new[] { biomes.Grass, biomes.Cave, biomes.Mountain, biomes.Misty, biomes.Brock, biomes.Water, biomes.Craft })
+            Host.Prefab(prefab);
+    }
+
+    static void Tutorial()
+    {
+        var canvas = Canvas();
+        var intro = Add<NewAnim>("NewAnim", canvas);
+        intro.gameObject.AddComponent<Animator>().enabled = false;
+        intro.player = Player(new Vector3(0, 1, 0), false);
+        intro.player.AddComponent<TutorialPlayer>();
+        intro.player.AddComponent<FirstPersonController>().anim = intro.player.GetComponent<Animator>();
+        intro.player.AddComponent<RotateCamera>().enabled = false;
+        Box(Make("Ground"), new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200), false);
+        intro.joystick = Joystick(canvas, false).gameObject;
+        intro.bellsprout = Make("Bellsprout", null, false);
+        intro.bellsprout.transform.position = new Vector3(0, 1, 4);
+        // The walk route after the ball throw: the player then faces 60 degrees left of its start.
+        intro.oak = Make("Professor", null, false);
+        Box(intro.oak, new Vector3(-7, 1, 4), new Vector3(3, 2, 3), true);
+        Make("Arrow", Add<Animator>("Oak", intro.oak.transform).transform);
+        intro.saving = Label("saving", canvas, "Saving...", false);
+        foreach (var hidden in new[] { "tpad", "pixlballBttn", "uione", "uitwo", "uithree", "ball1", "ball2", "ball3", "uisqui", "uichar", "uibul", "extrapkm" })
+            typeof(NewAnim).GetField(hidden).SetValue(intro, Make(hidden, canvas, false));
+        intro.birds_ = Add<AudioSource>("birds", null, false);
+        Fill(intro, canvas);
+        foreach (var later in new[] { intro.two, intro.three, intro.four }) later.SetActive(false);
+    }
+
+    static void Battle(string name)
+    {
+        Add<Camera>("Camera");
+        var canvas = Canvas();
+        Fill(canvas.gameObject.AddComponent<BattleUI>(), canvas);
+        var own = Add<Pokemon>("Pokemon");
+        own.Level = 5;
+        var enemy = Add<EnemyPokemon>("EnemyPokemon");
+        enemy.Level = 4;
+        var stat = new Stat { currentVal = 18, maxVal = 20, currentVal_e = 12, maxVal_e = 19 };
+        var controller = Make("BattleController");
+        if (name == "Battle")
+        {
+            var moves = controller.AddComponent<BattleMoveList>();
+            moves.Stat_ = stat;
+            moves.CurrentEnemyPokemonClass = enemy;
+            controller.AddComponent<BattlePlayer>().currentPokemonClass = own;
+        }
+        else if (name == "1")
+        {
+            var one = controller.AddComponent<One>();
+            one.Stat_ = stat;
+            one.currentPokemonClass = own;
+            one.CurrentEnemyPokemonClass = enemy;
+        }
+        else
+        {
+            controller.AddComponent<Three>();
+            var moves = controller.AddComponent<MoveList>();
+            moves.Stat_ = stat;
+            moves.currentPokemonClass = own;
+            moves.CurrentEnemyPokemonClass = enemy;
+        }
+        foreach (var side in new[] { own.transform, enemy.transform })
+        {
+            var bar = Add<Canvas>("HealthBar", side).gameObject;
+            Fill(bar.AddComponent<HealthBar>(), bar.transform);
+        }
+        Make("XPBar", own.transform);
+        Add<JustDowner>("Downer", canvas).anim = Add<Animator>("DownerAnimation", canvas);
+        var counter = Add<BattleUpdater>("BattleUpdater", canvas);
+        counter.currency = "Gold";
+        Fill(counter, canvas);
+    }
+
+    static void Movie()
+    {
+        var canvas = Canvas();
+        var movie = Add<Movie1>("Movie", canvas);
+        movie.gameObject.AddComponent<Animator>();
+        movie.canvas = canvas;
+        movie.gb = Make("gb", null, false);
+        movie.OnixHealth = Add<CurrentHealth>("Onix", movie.gb.transform);
+        movie.OnixHealth.health = 100;
+        movie.OnixHealth.damage = 30;
+        movie.OnixHealth.bar = Add<Barscript>("OnixBar", movie.gb.transform);
+        movie.OnixHealth.bar.gameObject.AddComponent<Image>();
+        movie.bar = Add<Barscript>("bar", canvas);
+        movie.bar.gameObject.AddComponent<Image>();
+        var badge = Prefab("BadgeWinner");
+        badge.AddComponent<Animator>();
+        Add<Text>("Text", badge.transform);
+        Add<Image>("Image", badge.transform);
+        movie.Badge1 = Add<Image>("Badge1", Add<Animator>("Badges", canvas).transform);
+        movie.endTxt = Label("endTxt", canvas, "The End", false).gameObject;
+        movie.endTxt2 = Label("endTxt2", canvas, "Craft Monster", false).gameObject;
+        movie.BadgeWinnerPref = badge;
+        foreach (var later in new[] { "c", "myhb", "enemyhb", "articuno" })
+            typeof(Movie1).GetField(later).SetValue(movie, Make(later, canvas, false));
+        Fill(movie, canvas);
+        movie.txt2.gameObject.SetActive(false);
+    }
+
+    static void MapGenerator()
+    {
+        var canvas = Canvas();
+        var panel = Fill(Add<lol>("DebugPanel", canvas), canvas);
+        panel.cube = Prefab("Cube");
+        MainCamera().AddComponent<Bloom>().enabled = false;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemyPokemon : MonoBehaviour
+{
+    public int Level;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Pokemon : MonoBehaviour
+{
+    public int Level;
+}

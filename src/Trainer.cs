@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Trainer : MonoBehaviour
+{
+    public string Name;
+    public string SaltyPhrase;
+}
