@@ -169,8 +169,8 @@ public static class Scenes
         var manager = go.AddComponent<Manager>();
         manager.canvas = canvas;
         manager.LJoystick = stick.gameObject;
-        manager.CenterGO = Make("Center", null, false);
-        manager.MartGO = Make("Mart", null, false);
+        manager.CenterGO = Label("Center", canvas, "Center", false).gameObject;
+        manager.MartGO = Label("Mart", canvas, "Mart", false).gameObject;
         manager.BadgeWinnerPref = Prefab("BadgeWinner");
         Fill(manager, go.transform);
         Fill(go.AddComponent<Audio_Story>(), go.transform);

@@ -55,6 +55,7 @@ public class BattleUpdater : MonoBehaviour
 
     void Check()
     {
+        StartCoroutine(CountTo(DBManager.GetFunds(currency)));
     }
 
     IEnumerator CountTo(int target)

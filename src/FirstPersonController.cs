@@ -18,6 +18,7 @@ public class FirstPersonController : MonoBehaviour
     {
         myTransform = GetComponent<Transform>();
         myRigidbody = GetComponent<Rigidbody>();
+        ui = FindObjectOfType<UIHolder>();
         running = false;
     }
 
@@ -101,7 +102,6 @@ public class FirstPersonController : MonoBehaviour
         if(running)
         {
             Speed = 0.2f;
-            // ui is never assigned in the shown code, so it must be set before Run is called.
             ui.runButton.GetComponentInChildren<UnityEngine.UI.Image>().color = new Color32(70, 255, 255, 255);
         }
         else

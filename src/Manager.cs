@@ -80,11 +80,14 @@ public class Manager : MonoBehaviour
             ui.ratePanel.SetActive(false);
         }
         CheckBadges();
-        // Each outdoor scene keeps its own respawn key. Outside has no default here, unlike the
-        // others, so its key must already hold the name of an object in the scene.
+        // Each outdoor scene keeps its own respawn key.
         switch (Loader.SceneName())
         {
             case "Outside":
+                if (string.IsNullOrEmpty(PlayerPrefs.GetString("Spot")))
+                {
+                    PlayerPrefs.SetString("Spot", "CenterReturn");
+                }
                 Transform ctr = GameObject.Find(PlayerPrefs.GetString("Spot")).transform;
                 CenterReturnSpot = ctr;
                 break;

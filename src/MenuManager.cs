@@ -138,6 +138,8 @@ public class MenuManager : MonoBehaviour {
         // The subscription here is paired with the removal in OnDisable so reward handlers never
         // stack up across enable cycles.
         NiobiumStudios.DailyRewards.onClaimPrize += OnClaimPrizeDailyRewards;
+        IAPManager.purchaseSucceededEvent += HandleSuccessfulPurchase;
+        IAPManager.purchaseFailedEvent += HandleFailedPurchase;
 
     }
     void OnDisable()

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public class SwitchPanel : MonoBehaviour
 {
     /// <summary>
-    /// Story-mode team source. It is assigned in Start and only outside "Multicraft", so it stays
+    /// Story-mode team source. It is assigned in Awake and only outside "Multicraft", so it stays
     /// unset in online battles.
     /// </summary>
     Player_Story p;
@@ -47,8 +47,8 @@ public class SwitchPanel : MonoBehaviour
 
 
     /// <summary>
-    /// In online battles, the BattlePlayer must be resolved here in Awake, before the refresh in
-    /// OnEnable reads P.
+    /// The team source (P online, p in story mode) must be resolved here in Awake, before the
+    /// refresh in OnEnable reads it.
     /// </summary>
     private void Awake()
     {
@@ -76,6 +76,12 @@ public class SwitchPanel : MonoBehaviour
                 }
             }
         }
+        else
+        {
+            p = FindObjectOfType<Player_Story>();
+
+            ui = FindObjectOfType<UIHolder>();
+        }
 
         // Cached for the slide-in animation that OnEnable replays each time the panel is shown.
         a = GetComponent<Animator>();
@@ -83,16 +89,6 @@ public class SwitchPanel : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Story references are looked up in Start, so they exist for this refresh and for every
-        // later OnEnable.
-        if (Loader.SceneName() != "Multicraft")
-        {
-            p = FindObjectOfType<Player_Story>();
-
-            ui = FindObjectOfType<UIHolder>();
-        }
-    
-
         // Check must run before the availability pass. Check writes "current/max" into every slot
         // label, and the availability pass then overwrites the label with "Fainted" or "--" for
         // unusable slots. Swapping the order would hide those markers.
@@ -1251,8 +1247,7 @@ public class SwitchPanel : MonoBehaviour
             }
             else if ((P.Slot1) == "Growlithe")
             {
-                // This branch reads ui rather than bui.
-                b1.image.sprite = ui.growlithe;
+                b1.image.sprite = bui.growlithe;
             }
             else if ((P.Slot1) == "Abra")
             {
@@ -1390,7 +1385,7 @@ public class SwitchPanel : MonoBehaviour
             }
             else if ((P.Slot2) == "Growlithe")
             {
-                b2.image.sprite = ui.growlithe;
+                b2.image.sprite = bui.growlithe;
             }
             else if ((P.Slot2) == "Abra")
             {
@@ -1528,7 +1523,7 @@ public class SwitchPanel : MonoBehaviour
             }
             else if ((P.Slot3) == "Growlithe")
             {
-                b3.image.sprite = ui.growlithe;
+                b3.image.sprite = bui.growlithe;
             }
             else if ((P.Slot3) == "Abra")
             {
@@ -1667,7 +1662,7 @@ public class SwitchPanel : MonoBehaviour
             }
             else if ((P.Slot4) == "Growlithe")
             {
-                b4.image.sprite = ui.growlithe;
+                b4.image.sprite = bui.growlithe;
             }
             else if ((P.Slot4) == "Abra")
             {
@@ -1806,7 +1801,7 @@ public class SwitchPanel : MonoBehaviour
             }
             else if ((P.Slot5) == "Growlithe")
             {
-                b5.image.sprite = ui.growlithe;
+                b5.image.sprite = bui.growlithe;
             }
             else if ((P.Slot5) == "Abra")
             {
@@ -1945,7 +1940,7 @@ public class SwitchPanel : MonoBehaviour
             }
             else if ((P.Slot6) == "Growlithe")
             {
-                b6.image.sprite = ui.growlithe;
+                b6.image.sprite = bui.growlithe;
             }
             else if ((P.Slot6) == "Abra")
             {
