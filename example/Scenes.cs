@@ -297,6 +297,7 @@ public static class Scenes
         var canvas = Canvas();
         var panel = Fill(Add<lol>("DebugPanel", canvas), canvas);
         panel.cube = Prefab("Cube");
+        Label("Label", panel.cube.transform, "Cube");
         MainCamera().AddComponent<Bloom>().enabled = false;
     }
 }
