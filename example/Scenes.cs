@@ -212,11 +212,11 @@ public static class Scenes
         Box(intro.oak, new Vector3(-7, 1, 4), new Vector3(3, 2, 3), true);
         Make("Arrow", Add<Animator>("Oak", intro.oak.transform).transform);
         intro.saving = Label("saving", canvas, "Saving...", false);
-        foreach (var hidden in new[] { "tpad", "pixlballBttn", "uione", "uitwo", "uithree", "ball1", "ball2", "ball3", "uisqui", "uichar", "uibul", "extrapkm" })
-            typeof(NewAnim).GetField(hidden).SetValue(intro, Make(hidden, canvas, false));
         intro.birds_ = Add<AudioSource>("birds", null, false);
         Fill(intro, canvas);
-        foreach (var later in new[] { intro.two, intro.three, intro.four }) later.SetActive(false);
+        foreach (var later in new[] { intro.two, intro.three, intro.four, intro.tpad, intro.pixlballBttn, intro.uione, intro.uitwo, intro.uithree,
+            intro.ball1, intro.ball2, intro.ball3, intro.uisqui, intro.uichar, intro.uibul, intro.extrapkm })
+            later.SetActive(false);
     }
 
     static void Battle(string name)
@@ -286,10 +286,8 @@ public static class Scenes
         movie.endTxt = Label("endTxt", canvas, "The End", false).gameObject;
         movie.endTxt2 = Label("endTxt2", canvas, "Craft Monster", false).gameObject;
         movie.BadgeWinnerPref = badge;
-        foreach (var later in new[] { "c", "myhb", "enemyhb", "articuno" })
-            typeof(Movie1).GetField(later).SetValue(movie, Make(later, canvas, false));
         Fill(movie, canvas);
-        movie.txt2.gameObject.SetActive(false);
+        foreach (var later in new[] { movie.c, movie.myhb, movie.enemyhb, movie.articuno, movie.txt2.gameObject }) later.SetActive(false);
     }
 
     static void MapGenerator()
