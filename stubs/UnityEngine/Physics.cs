@@ -7,10 +7,10 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public class Collider : Component
+    public abstract class Collider : Component
     {
         public bool isTrigger;
-        internal virtual (Vector3 min, Vector3 max) Box() => (transform.position, transform.position);
+        internal abstract (Vector3 min, Vector3 max) Box();
     }
 
     public class BoxCollider : Collider
