@@ -1,6 +1,6 @@
 // The start: does the host's part for the game's scripts. It loads the scene named on the command
-// line, then reads lines from standard input (wait SECONDS, call Type.Method [arg], walk X Y,
-// key space) and after each prints the active scene and the texts on screen.
+// line, then reads lines from standard input (wait SECONDS, call Type.Method [arg], show NAME,
+// walk X Y, key space) and after each prints the active scene, the texts on screen and the fog.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -31,10 +31,11 @@ public static class Program
                 {
                     case "wait": Wait(Number(words[1])); break;
                     case "call": Call(words[1], words.Length > 2 ? words[2] : null); break;
+                    case "show": UnityEngine.Object.FindObjectsOfType<Transform>(true).First(t => t.name == line.Trim().Substring(4).Trim()).gameObject.SetActive(true); break;
                     case "walk": Walk(Number(words[1]), Number(words[2])); break;
                     case "key": Input.PressKey(KeyCode.Space); Host.Frame(); break;
                     case null: continue;
-                    default: Console.WriteLine("? wait SECONDS | call Type.Method [arg] | walk X Y | key space"); continue;
+                    default: Console.WriteLine("? wait SECONDS | call Type.Method [arg] | show NAME | walk X Y | key space"); continue;
                 }
             }
             catch (Exception e) when (!(e is OutOfMemoryException))
@@ -59,22 +60,24 @@ public static class Program
         }
     }
 
-    /// <summary>What a UI button wired to that public method does, on the first active component of the type.</summary>
+    /// <summary>What a UI button wired to that public method does, on the first active component of the type; only the store raises a purchase success.</summary>
     static void Call(string target, string argument)
     {
         int dot = target.LastIndexOf('.');
         string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+        if (methodName == "HandleSuccessfulPurchase") throw new InvalidOperationException("a purchase success comes only from the store");
         var component = UnityEngine.Object.FindObjectsOfType<Component>().First(c => c.GetType().Name == typeName);
         var method = component.GetType().GetMethod(methodName);
         var parameters = method.GetParameters();
-        var values = parameters.Select(p => Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+        var values = parameters.Select(p => p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, argument)
+            : Convert.ChangeType(argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
         if (method.Invoke(component, values) is IEnumerator routine) ((MonoBehaviour)component).StartCoroutine(routine);
     }
 
     /// <summary>Holds the "Movement" joystick's stick at that offset from its base, hidden or not; walk 0 0 lets go.</summary>
     static void Walk(float x, float y)
     {
-        if (held == null) held = UnityEngine.Object.FindObjectsOfType<UltimateJoystick>().First(j => j.joystickName == "Movement");
+        if (held == null) held = UnityEngine.Object.FindObjectsOfType<UltimateJoystick>(true).First(j => j.joystickName == "Movement");
         held.joystick.anchoredPosition = new Vector2(x * held.radius, y * held.radius);
     }
 
@@ -82,5 +85,6 @@ public static class Program
 
     static string Screen() =>
         "[" + SceneManager.GetActiveScene().name + "]\n" + string.Concat(UnityEngine.Object.FindObjectsOfType<Text>()
-            .Where(t => t.enabled && t.text != "").Select(t => "  " + t.text + "\n"));
+            .Where(t => t.enabled && t.text != "").Select(t => "  " + t.text + "\n"))
+        + (RenderSettings.fog ? "fog " + RenderSettings.fogColor + " density " + RenderSettings.fogDensity.ToString(CultureInfo.InvariantCulture) + "\n" : "");
 }

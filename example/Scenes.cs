@@ -23,6 +23,7 @@ public static class Scenes
             case "Battle": case "1": case "3": Battle(name); break;
             case "Movie": Movie(); break;
             case "Map Generator": MapGenerator(); break;
+            case "Multicraft": Multicraft(); break;
         }
     }
 
@@ -115,6 +116,21 @@ public static class Scenes
         return box;
     }
 
+    static Transform Spot(string name, Vector3 position)
+    {
+        var spot = Make(name).transform;
+        spot.position = position;
+        return spot;
+    }
+
+    static void Door(string name, Vector3 position, Transform destination, Transform returnSpot)
+    {
+        var door = Add<MovePlayer>(name);
+        Box(door.gameObject, position, new Vector3(2, 2, 1), true);
+        door.Destination = destination;
+        door.ReturnDestination = returnSpot;
+    }
+
     static void Menu()
     {
         var canvas = Canvas();
@@ -149,8 +165,11 @@ public static class Scenes
         var ui = Fill(canvas.gameObject.AddComponent<UIHolder>(), canvas);
         ui.GuiderText.gameObject.SetActive(false);
         ui.computerScreen.SetActive(false);
+        Label("Computer", ui.computerScreen.transform, "Computer");
         ui.marketScreen.SetActive(false);
         ui.evoPanel.SetActive(false);
+        foreach (var button in new[] { ui.evolveBttn1, ui.evolveBttn2, ui.evolveBttn3, ui.evolveBttn4, ui.evolveBttn5, ui.evolveBttn6 })
+            button.interactable = false;
         var holder = canvas.gameObject.AddComponent<CanvasHolder>();
         holder.RepelStatus = Make("RepelStatus", canvas, false);
         holder.RepelStatus.AddComponent<Animator>();
@@ -176,14 +195,24 @@ public static class Scenes
         Fill(go.AddComponent<Audio_Story>(), go.transform);
         Fill(go.AddComponent<PanelSync>(), canvas);
 
-        var centerReturn = Make("CenterReturn");
-        centerReturn.transform.position = new Vector3(0, 1, -5);
-        Make("CenterSpot").transform.position = new Vector3(50, 1, 0);
-        Make("MartSpot").transform.position = new Vector3(80, 1, 0);
-        var door = Make("CenterDoor").AddComponent<MovePlayer>();
-        Box(door.gameObject, new Vector3(0, 1, 5), new Vector3(2, 2, 1), true);
-        door.Destination = GameObject.Find("CenterSpot").transform;
-        door.ReturnDestination = centerReturn.transform;
+        Door("CenterDoor", new Vector3(0, 1, 5), Spot("CenterSpot", new Vector3(50, 1, 0)), Spot("CenterReturn", new Vector3(0, 1, -5)));
+        Door("MartDoor", new Vector3(30, 1, 0), Spot("MartSpot", new Vector3(80, 1, 0)), Spot("MartReturn", new Vector3(27, 1, 0)));
+        var cave = Add<CaveTrigger>("CaveTrigger");
+        Box(cave.gameObject, new Vector3(-30, 1, 0), new Vector3(2, 2, 2), true);
+        cave.GoToSpot = Spot("CaveExit", new Vector3(0, 1, 3));
+        var transport = Add<InstantTransport>("InstantTransport");
+        Box(transport.gameObject, new Vector3(0, 1, -30), new Vector3(2, 2, 2), true);
+        transport.spot = new Vector3(0, 1, 3);
+
+        var fog = Add<FogTrigger>("FogTrigger");
+        Box(fog.gameObject, new Vector3(30, 1, -30), new Vector3(4, 2, 4), true);
+        fog.fogColor = new Color(0.5f, 0.5f, 0.5f, 1);
+        fog.density = 0.3f;
+        Box(Make("MtMoonTrigger"), new Vector3(-30, 1, -30), new Vector3(4, 2, 4), true).gameObject.AddComponent<MtMoonTrigger>();
+        var gary = Add<Trainer>("Gary");
+        gary.Name = "Gary";
+        gary.SaltyPhrase = "Smell ya later!";
+        Box(Make("LoseTrigger", gary.transform), new Vector3(30, 1, 30), new Vector3(4, 2, 4), true).gameObject.AddComponent<LoseTrigger>();
 
         var panel = Make("SwitchPanel", canvas, false);
         panel.AddComponent<Animator>();
@@ -293,9 +322,28 @@ public static class Scenes
     static void MapGenerator()
     {
         var canvas = Canvas();
-        var panel = Fill(Add<lol>("DebugPanel", canvas), canvas);
-        panel.cube = Prefab("Cube");
-        Label("Label", panel.cube.transform, "Cube");
+        var panel = Add<lol>("DebugPanel", canvas);
+        var cube = Make("Cube");
+        Label("Label", cube.transform, "Cube");
+        panel.cube = Host.Prefab(cube);
+        Fill(panel, canvas);
         MainCamera().AddComponent<Bloom>().enabled = false;
+    }
+
+    static void Multicraft()
+    {
+        var canvas = Canvas();
+        Fill(canvas.gameObject.AddComponent<BattleUI>(), canvas);
+        var local = Add<BattlePlayer>("BattlePlayer");
+        local.gameObject.AddComponent<PhotonView>();
+        foreach (var slot in Enumerable.Range(1, 6))
+            typeof(BattlePlayer).GetField("Slot" + slot).SetValue(local, PlayerPrefs.GetString("Slot" + slot));
+        var remote = Add<BattlePlayer>("RemotePlayer");
+        remote.gameObject.AddComponent<PhotonView>().owner = new PhotonPlayer();
+        remote.Slot1 = "Onix";
+
+        var panel = Make("SwitchPanel", canvas, false);
+        panel.AddComponent<Animator>();
+        Fill(panel.AddComponent<SwitchPanel>(), panel.transform);
     }
 }

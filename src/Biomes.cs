@@ -64,9 +64,14 @@ public class Biomes : MonoBehaviour
                     Biome.Add(T.ToString(), Brock);
                 }
                 break;
+
+            case Player_Story.BiomeType.Water:
+                if (!Biome.ContainsKey(T.ToString()))
+                {
+                    Biome.Add(T.ToString(), Water);
+                }
+                break;
         }
-        // Types with no case (such as Water) are never added, so indexing throws unless an earlier
-        // call cached them.
         GameObject gO = Instantiate(Biome[T.ToString()]);
         // Only the latest spawned biome is tracked; a previous one left alive is no longer
         // referenced here.

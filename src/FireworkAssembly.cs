@@ -47,7 +47,7 @@ public class FireworkAssembly : MonoBehaviour {
         T1.gameObject.SetActive(false);
         yield return new WaitForSeconds(1.5f);
         T2.gameObject.SetActive(false);
-        yield return null;
+        yield return new WaitForSeconds(1.5f);
         // Starts a fresh coroutine for the next cycle, with new random picks, instead of looping.
         StartCoroutine(UpdateFireWorks());
     }

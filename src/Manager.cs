@@ -1225,22 +1225,22 @@ public class Manager : MonoBehaviour
         switch (slot)
             {
                 case 1: 
-                    StartCoroutine(Evolve(p.Slot1, slot));
+                    StartCoroutine(Evolve(PokemonStats.NextForm(p.Slot1), slot));
                 break;
                 case 2: 
-                    StartCoroutine(Evolve(p.Slot2, slot));
+                    StartCoroutine(Evolve(PokemonStats.NextForm(p.Slot2), slot));
                 break;
                 case 3: 
-                    StartCoroutine(Evolve(p.Slot3, slot));
+                    StartCoroutine(Evolve(PokemonStats.NextForm(p.Slot3), slot));
                 break;
                 case 4: 
-                    StartCoroutine(Evolve(p.Slot4, slot));
+                    StartCoroutine(Evolve(PokemonStats.NextForm(p.Slot4), slot));
                 break;
                 case 5: 
-                    StartCoroutine(Evolve(p.Slot5, slot));
+                    StartCoroutine(Evolve(PokemonStats.NextForm(p.Slot5), slot));
                 break;
                 case 6: 
-                    StartCoroutine(Evolve(p.Slot6, slot));
+                    StartCoroutine(Evolve(PokemonStats.NextForm(p.Slot6), slot));
                 break;
             }
     }
@@ -1262,41 +1262,53 @@ public class Manager : MonoBehaviour
         // second.
         yield return new WaitForSeconds(7f);
 
-        // For each slot the level is read under the current name, the creature in the slot is
-        // replaced, and the same level is written back under the slot's name as RecievePokemon
-        // leaves it. The read must come before RecievePokemon, or the stored level could no longer
-        // be found by the slot's current name.
+        // For each slot the level and health are read under the current name, the creature in the
+        // slot is replaced, and both are written back under the slot's name as RecievePokemon
+        // leaves it. The read must come before RecievePokemon, or the stored values could no
+        // longer be found by the slot's current name.
         switch (slot)
             {
                 case 1: 
                     int l1 = ZPlayerPrefs.GetInt(p.Slot1 + "Level");
+                    float h1 = ZPlayerPrefs.GetFloat(p.Slot1 + "Health");
                     p.RecievePokemon(slot, PKM);
                     ZPlayerPrefs.SetInt(p.Slot1 + "Level", l1);
+                    ZPlayerPrefs.SetFloat(p.Slot1 + "Health", h1);
                 break;
                 case 2: 
                     int l2 = ZPlayerPrefs.GetInt(p.Slot2 + "Level");
+                    float h2 = ZPlayerPrefs.GetFloat(p.Slot2 + "Health");
                     p.RecievePokemon(slot, PKM);
                     ZPlayerPrefs.SetInt(p.Slot2 + "Level", l2);
+                    ZPlayerPrefs.SetFloat(p.Slot2 + "Health", h2);
                 break;
                 case 3: 
                     int l3 = ZPlayerPrefs.GetInt(p.Slot3 + "Level");
+                    float h3 = ZPlayerPrefs.GetFloat(p.Slot3 + "Health");
                     p.RecievePokemon(slot, PKM);
                     ZPlayerPrefs.SetInt(p.Slot3 + "Level", l3);
+                    ZPlayerPrefs.SetFloat(p.Slot3 + "Health", h3);
                 break;
                 case 4: 
                     int l4 = ZPlayerPrefs.GetInt(p.Slot4 + "Level");
+                    float h4 = ZPlayerPrefs.GetFloat(p.Slot4 + "Health");
                     p.RecievePokemon(slot, PKM);
                     ZPlayerPrefs.SetInt(p.Slot4 + "Level", l4);
+                    ZPlayerPrefs.SetFloat(p.Slot4 + "Health", h4);
                 break;
                 case 5: 
                      int l5 = ZPlayerPrefs.GetInt(p.Slot5 + "Level");
+                    float h5 = ZPlayerPrefs.GetFloat(p.Slot5 + "Health");
                     p.RecievePokemon(slot, PKM);
                     ZPlayerPrefs.SetInt(p.Slot5 + "Level", l5);
+                    ZPlayerPrefs.SetFloat(p.Slot5 + "Health", h5);
                 break;
                 case 6: 
                     int l6 = ZPlayerPrefs.GetInt(p.Slot6 + "Level");
+                    float h6 = ZPlayerPrefs.GetFloat(p.Slot6 + "Health");
                     p.RecievePokemon(slot, PKM);
                     ZPlayerPrefs.SetInt(p.Slot6 + "Level", l6);
+                    ZPlayerPrefs.SetFloat(p.Slot6 + "Health", h6);
                 break;
             }
 

@@ -69,8 +69,8 @@ public class MenuManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The first launch shows the tutorial notice and grants 5 gold after 6 seconds, and the flag
-    /// is saved before the wait so leaving early cannot grant the gold twice.
+    /// The first launch shows the tutorial notice and grants 5 gold after 6 seconds; the flag is
+    /// saved with the gold, so leaving early grants it on the next launch instead.
     /// </summary>
     IEnumerator Start()
     {
@@ -78,14 +78,13 @@ public class MenuManager : MonoBehaviour {
         if(PlayerPrefs.GetInt("Safe") == 0)
         {
             TutorialNotif.SetActive(true);
-            PlayerPrefs.SetInt("Safe", 1);
             yield return new WaitForSeconds(6f);
             DBManager.IncreaseFunds("Gold", 5);
+            PlayerPrefs.SetInt("Safe", 1);
             UpdateCurrency();
         }
 
-        // Gold is refreshed every 2 seconds; the diamond text is only refreshed when a daily
-        // reward is claimed.
+        // Gold and diamonds are refreshed every 2 seconds.
         InvokeRepeating("UpdateCurrency", 0, 2f);
         Application.targetFrameRate = 60;
         // Owners of "noads" never get the start-up interstitial, and the "NoAds" object is
@@ -378,6 +377,7 @@ public class MenuManager : MonoBehaviour {
     void UpdateCurrency()
     {
         goldText.text = DBManager.GetFunds("Gold").ToString();
+        diamondsTxt.text = DBManager.GetFunds("Diamonds").ToString();
     }
 
     public void LoadScene()

@@ -53,6 +53,7 @@ public class DebugPanelTests
     public void CraftSpawnsTheCubeOneUnitRightOfTheMainCamera()
     {
         var panel = Panel();
+        Assert.Null(GameObject.Find("Label"));
         Camera.main.transform.position = new Vector3(2, 3, 4);
         panel.craft();
         Assert.Equal(new Vector3(3, 3, 4), GameObject.Find("Cube").transform.position);

@@ -199,7 +199,9 @@ public class EffectsTests
         Assert.Equal(new[] { third }, Lit());
         Host.Run(1.5f);
         Assert.Empty(Lit());
-        Host.Frame();
+        Host.Run(1.4f);
+        Assert.Empty(Lit());
+        Host.Run(0.1f);
         Assert.Single(Lit());
         Play.NoErrors();
     }

@@ -14,7 +14,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void OpeningFadesInGivesFirstLaunchGoldOnceRefreshesGoldAndAsksTheStartUpAd()
+    public void OpeningFadesInGivesFirstLaunchGoldOnceRefreshesGoldAndDiamondsAndAsksTheStartUpAd()
     {
         var menu = Menu();
         Assert.True(menu.TutorialNotif.activeSelf);
@@ -28,13 +28,29 @@ public class MenuTests
         Assert.Equal("5", menu.goldText.text);
         Assert.Contains("Ad asked for zone " + Constants.InterstitialZoneID, Play.Log);
         DBManager.IncreaseFunds("Gold", 10);
+        DBManager.IncreaseFunds("Diamonds", 3);
         Host.Run(2);
         Assert.Equal("15", menu.goldText.text);
+        Assert.Equal("3", menu.diamondsTxt.text);
 
         SceneManager.LoadScene("Menu");
         Host.Run(7);
         Assert.Equal(15, DBManager.GetFunds("Gold"));
         Assert.False(Play.Find<MenuManager>().TutorialNotif.activeSelf);
+        Play.NoErrors();
+    }
+
+    [Fact]
+    public void LeavingBeforeTheFirstLaunchGoldGivesItOnTheNextVisit()
+    {
+        Menu().TurnOn();
+        Host.Run(2);
+        Assert.Equal("Outside", SceneManager.GetActiveScene().name);
+        SceneManager.LoadScene("Menu");
+        Host.Run(5.9f);
+        Assert.Equal(0, DBManager.GetFunds("Gold"));
+        Host.Run(0.2f);
+        Assert.Equal(5, DBManager.GetFunds("Gold"));
         Play.NoErrors();
     }
 

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using SIS;
 using SimpleJSON;
@@ -18,7 +17,7 @@ public class StoryPanelTests
     }
 
     [Fact]
-    public void WizardWithTwentyDiamondsOpensThePanelAndEvolvingCostsTen()
+    public void WizardWithTwentyDiamondsOpensThePanelAndEvolvingCostsTenForTheNextForm()
     {
         Play.Start("Outside", () => { Save(1, "Charmander", 40, 16); DBManager.IncreaseFunds("Diamonds", 20); });
         var manager = Play.Find<Manager>();
@@ -36,8 +35,9 @@ public class StoryPanelTests
         Assert.Equal(10, DBManager.GetFunds("Diamonds"));
         Host.Run(8.1f);
         Assert.Equal("Your Pixel Monster evolved! Come Again!", ui.GuiderText.text);
-        Assert.Equal("Charmander", PlayerPrefs.GetString("Slot1"));
-        Assert.Equal(16, ZPlayerPrefs.GetInt("CharmanderLevel"));
+        Assert.Equal("Charmeleon", PlayerPrefs.GetString("Slot1"));
+        Assert.Equal(16, ZPlayerPrefs.GetInt("CharmeleonLevel"));
+        Assert.Equal(40, ZPlayerPrefs.GetFloat("CharmeleonHealth"));
         Play.NoErrors();
     }
 
@@ -58,9 +58,9 @@ public class StoryPanelTests
     }
 
     [Fact]
-    public void EvolveButtonsOpenByLevelNeverForFinalFormsOrEmptySlotsAndLeaveCloses()
+    public void EvolveButtonsOpenByLevelNeverForFinalFormsOtherKindsOrEmptySlotsAndLeaveCloses()
     {
-        Play.Start("Outside", () => { Save(1, "Charmander", 40, 15); Save(2, "Pidgeot", 90, 100); Save(3, "Pidgey", 30, 18); });
+        Play.Start("Outside", () => { Save(1, "Charmander", 40, 15); Save(2, "Pidgeot", 90, 100); Save(3, "Pidgey", 30, 18); Save(4, "Pikachu", 30, 50); });
         var manager = Play.Find<Manager>();
         var ui = Play.Find<UIHolder>();
         manager.OpenEvoPanel();
@@ -68,6 +68,7 @@ public class StoryPanelTests
         Assert.False(ui.evolveBttn2.interactable);
         Assert.True(ui.evolveBttn3.interactable);
         Assert.False(ui.evolveBttn4.interactable);
+        Assert.False(ui.evolveBttn5.interactable);
         ZPlayerPrefs.SetInt("CharmanderLevel", 16);
         manager.OpenEvoPanel();
         Assert.True(ui.evolveBttn1.interactable);
@@ -226,32 +227,9 @@ public class StoryPanelTests
     public void SwitchPanelInMulticraftReadsTheLocalBattlePlayer()
     {
         Play.Start("Multicraft", () => { Save(1, "Charmander", 20, 5); Save(2, "Growlithe", 30, 10); });
-        BattleUI bui = null;
-        SwitchPanel panel = null;
-        Host.Build(() =>
-        {
-            var local = new GameObject("BattlePlayer");
-            local.AddComponent<PhotonView>();
-            var team = local.AddComponent<BattlePlayer>();
-            team.Slot1 = "Charmander";
-            team.Slot2 = "Growlithe";
-            var remote = new GameObject("RemotePlayer");
-            remote.AddComponent<PhotonView>().owner = new PhotonPlayer();
-            remote.AddComponent<BattlePlayer>().Slot1 = "Onix";
-            bui = new GameObject("BattleUI").AddComponent<BattleUI>();
-            bui.charmander = new Sprite();
-            bui.growlithe = new Sprite();
-            var go = new GameObject("SwitchPanel");
-            go.AddComponent<Animator>();
-            panel = go.AddComponent<SwitchPanel>();
-            foreach (var field in typeof(SwitchPanel).GetFields())
-            {
-                var slot = new GameObject(field.Name);
-                if (field.FieldType == typeof(Button)) slot.AddComponent<Image>();
-                field.SetValue(panel, slot.AddComponent(field.FieldType));
-            }
-        });
-        Host.Frame();
+        var bui = Play.Find<BattleUI>();
+        var panel = Object.FindObjectsOfType<SwitchPanel>(true).Single();
+        panel.gameObject.SetActive(true);
         Assert.Equal(new[] { "20/18", "30/31", "--" }, new[] { panel.t1.text, panel.t2.text, panel.t3.text });
         Assert.Same(bui.charmander, panel.b1.image.sprite);
         Assert.Same(bui.growlithe, panel.b2.image.sprite);
@@ -324,14 +302,13 @@ public class StoryPanelTests
         var story = new[]
         {
             (BiomeType.Grass, biomes.Grass), (BiomeType.Mountain, biomes.Mountain), (BiomeType.Cave, biomes.Cave),
-            (BiomeType.MistyGym, biomes.Misty), (BiomeType.BrockGym, biomes.Brock),
+            (BiomeType.MistyGym, biomes.Misty), (BiomeType.BrockGym, biomes.Brock), (BiomeType.Water, biomes.Water),
         };
         foreach (var (type, prefab) in story)
         {
             biomes.SpawnBiomeStory(type);
             Assert.Same(biomes.CurrentBiome, GameObject.Find(prefab.name));
         }
-        Assert.Throws<KeyNotFoundException>(() => biomes.SpawnBiomeStory(BiomeType.Water));
         var craft = biomes.SpawnBiomeCraft(BattlePlayer.BiomeType.Castle);
         Assert.Same(craft, GameObject.Find("Craft"));
         Biomes.Delete();

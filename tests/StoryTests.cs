@@ -10,16 +10,15 @@ public class StoryTests
     static readonly Color Grey = new Color(0.5f, 0.5f, 0.5f, 1);
 
     /// <summary>Adds a trigger box with its script, fields set before Awake as a scene file would.</summary>
-    static void Trigger<T>(Vector3 at, Action<T> set = null, Transform parent = null) where T : Component, new()
+    static void Trigger<T>(Vector3 at, Action<T> set) where T : Component, new()
     {
         Host.Build(() =>
         {
             var go = new GameObject(typeof(T).Name);
-            go.transform.SetParent(parent);
             go.transform.position = at;
             go.AddComponent<BoxCollider>().isTrigger = true;
             var script = go.AddComponent<T>();
-            set?.Invoke(script);
+            set(script);
         });
     }
 
@@ -133,11 +132,11 @@ public class StoryTests
         Assert.Equal(new Vector3(0, 1, -5), Player.transform.position);
         Assert.False(M.MartGO.activeSelf);
 
-        Trigger<MovePlayer>(new Vector3(-20, 1, 0), t => t.Destination = mart);
-        MoveTo(new Vector3(-20, 1, 0));
+        MoveTo(new Vector3(30, 1, 0));
         Host.Run(1);
         Assert.Equal(mart.position, Player.transform.position);
         Assert.True(M.MartGO.activeSelf);
+        Assert.Equal("MartReturn", PlayerPrefs.GetString("Spot2"));
         Play.NoErrors();
     }
 
@@ -145,26 +144,22 @@ public class StoryTests
     public void CaveExitTeleportsBehindTheFadeAndInstantTransportAtOnce()
     {
         Play.Start("Outside");
-        var spot = new GameObject("CaveExit").transform;
-        spot.position = new Vector3(30, 1, 30);
-        Trigger<CaveTrigger>(new Vector3(20, 1, 0), t => t.GoToSpot = spot);
         Host.Run(1);
         Player.UJ.joystickBase.anchoredPosition = new Vector2(3, 3);
-        MoveTo(new Vector3(20, 1, 0));
+        MoveTo(new Vector3(-30, 1, 0));
         Assert.False(Player.UJ.enabled);
         Host.Run(0.4f);
-        Assert.Equal(new Vector3(20, 1, 0), Player.transform.position);
+        Assert.Equal(new Vector3(-30, 1, 0), Player.transform.position);
         Assert.True(Ui.blk.canvasRenderer.GetAlpha() > 0.8f);
         Host.Run(0.1f);
-        Assert.Equal(spot.position, Player.transform.position);
+        Assert.Equal(new Vector3(0, 1, 3), Player.transform.position);
         Assert.True(Player.UJ.enabled);
         Assert.Equal(Vector2.zero, Player.UJ.joystickBase.anchoredPosition);
         Host.Run(0.5f);
         Assert.Equal(0f, Ui.blk.canvasRenderer.GetAlpha());
 
-        Trigger<InstantTransport>(new Vector3(-20, 1, 0), t => t.spot = new Vector3(5, 1, -20));
-        MoveTo(new Vector3(-20, 1, 0));
-        Assert.Equal(new Vector3(5, 1, -20), Player.transform.position);
+        MoveTo(new Vector3(0, 1, -30));
+        Assert.Equal(new Vector3(0, 1, 3), Player.transform.position);
         Play.NoErrors();
     }
 
@@ -172,16 +167,14 @@ public class StoryTests
     public void FogVolumesTurnFogOnWhileThePlayerIsInside()
     {
         Play.Start("Outside");
-        Trigger<FogTrigger>(new Vector3(20, 1, 0), t => { t.fogColor = Grey; t.density = 0.3f; });
-        MoveTo(new Vector3(20, 1, 0));
+        MoveTo(new Vector3(30, 1, -30));
         Assert.True(RenderSettings.fog);
         Assert.Equal(Grey, RenderSettings.fogColor);
         Assert.Equal(0.3f, RenderSettings.fogDensity);
         MoveTo(Vector3.zero);
         Assert.False(RenderSettings.fog);
 
-        Trigger<MtMoonTrigger>(new Vector3(-20, 1, 0));
-        MoveTo(new Vector3(-20, 1, 0));
+        MoveTo(new Vector3(-30, 1, -30));
         Assert.True(RenderSettings.fog);
         Assert.Equal(Color.black, RenderSettings.fogColor);
         MoveTo(Vector3.zero);
@@ -193,13 +186,9 @@ public class StoryTests
     public void TrainerTauntShowsNameAndPhraseWithAVoiceAndHidesOnExit()
     {
         Play.Start("Outside");
-        var brock = new GameObject("Brock").AddComponent<Trainer>();
-        brock.Name = "Brock";
-        brock.SaltyPhrase = "You will lose!";
-        Trigger<LoseTrigger>(new Vector3(20, 1, 0), parent: brock.transform);
-        MoveTo(new Vector3(20, 1, 0));
+        MoveTo(new Vector3(30, 1, 30));
         Assert.True(Ui.GuiderText.gameObject.activeSelf);
-        Assert.Equal("Brock : You will lose!", Ui.GuiderText.text);
+        Assert.Equal("Gary : Smell ya later!", Ui.GuiderText.text);
         Assert.Contains(Assert.Single(M.SFX.played), Play.Find<Audio_Story>().voices);
         MoveTo(Vector3.zero);
         Assert.False(Ui.GuiderText.gameObject.activeSelf);
