@@ -307,10 +307,11 @@ public static class Scenes
         movie.OnixHealth.bar.gameObject.AddComponent<Image>();
         movie.bar = Add<Barscript>("bar", canvas);
         movie.bar.gameObject.AddComponent<Image>();
-        var badge = Prefab("BadgeWinner");
+        var badge = Make("BadgeWinner");
         badge.AddComponent<Animator>();
         Add<Text>("Text", badge.transform);
         Add<Image>("Image", badge.transform);
+        Host.Prefab(badge);
         movie.Badge1 = Add<Image>("Badge1", Add<Animator>("Badges", canvas).transform);
         movie.endTxt = Label("endTxt", canvas, "The End", false).gameObject;
         movie.endTxt2 = Label("endTxt2", canvas, "Craft Monster", false).gameObject;
