@@ -10,8 +10,8 @@ public class FPS : MonoBehaviour
     void Update()
     {
         // Exponential moving average of frame time with 10% weight on each new frame; shows
-        // seconds per frame, not frames per second.
+        // its inverse, frames per second.
         deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
-        t.text = deltaTime.ToString();
+        t.text = (1f / deltaTime).ToString();
     }
 }

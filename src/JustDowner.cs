@@ -11,10 +11,10 @@ public class JustDowner : MonoBehaviour {
     }
 
     IEnumerator J() {
-        // With no bar assigned, falls back to an active object named "XPBar"; Find cannot see
-        // inactive objects.
+        // With no bar assigned, falls back to an active object named "XPBar" and keeps it, as
+        // Find cannot see it again while it is hidden.
         if(xpvar == null) {
-            GameObject o = GameObject.Find("XPBar");
+            GameObject o = xpvar = GameObject.Find("XPBar");
             o.SetActive(false);
             // Hides the bar for 3 seconds, then shows it again.
             yield return new WaitForSeconds(3);

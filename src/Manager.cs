@@ -593,6 +593,11 @@ public class Manager : MonoBehaviour
                 }
             break;
             case "Raticate": 
+            case "Arbok":
+            case "Nidorina":
+            case "Golbat":
+            case "Primeape":
+            case "Graveler":
                 ui.evolveBttn2.image.sprite = ps.I2.sprite;
                 ui.evolveBttn2.interactable = false;
             break;
@@ -730,6 +735,12 @@ public class Manager : MonoBehaviour
                 }
             break;
             case "Pidgeot": 
+            case "Raticate":
+            case "Arbok":
+            case "Nidorina":
+            case "Golbat":
+            case "Primeape":
+            case "Graveler":
                 ui.evolveBttn3.image.sprite = ps.I3.sprite;
                 ui.evolveBttn3.interactable = false;
             break;
@@ -805,8 +816,10 @@ public class Manager : MonoBehaviour
          switch (p.Slot4)
         {
             case "Charmander": 
+            case "Bulbasaur":
+            case "Squirtle":
                 ui.evolveBttn4.image.sprite = ps.I4.sprite;
-                if (ZPlayerPrefs.GetInt("CharmanderLevel") >= 16)
+                if (ZPlayerPrefs.GetInt(p.Slot4 + "Level") >= 16)
                 {
                     ui.evolveBttn4.interactable = true;
                     ui.evolveBttn4.image = ps.I4;
@@ -817,8 +830,21 @@ public class Manager : MonoBehaviour
                 }
             break;
             case "Charmeleon": 
+            case "Wartortle":
                 ui.evolveBttn4.image.sprite = ps.I4.sprite;
-                if (ZPlayerPrefs.GetInt("CharmeleonLevel") >= 36)
+                if (ZPlayerPrefs.GetInt(p.Slot4 + "Level") >= 36)
+                {
+                    ui.evolveBttn4.interactable = true;
+                    ui.evolveBttn4.image = ps.I4;
+                }
+                else
+                {
+                    ui.evolveBttn4.interactable = false;
+                }
+            break;
+            case "Ivysaur": 
+                ui.evolveBttn4.image.sprite = ps.I4.sprite;
+                if (ZPlayerPrefs.GetInt("IvysaurLevel") >= 32)
                 {
                     ui.evolveBttn4.interactable = true;
                     ui.evolveBttn4.image = ps.I4;
@@ -829,6 +855,15 @@ public class Manager : MonoBehaviour
                 }
             break;
             case "Pidgeot":
+            case "Charizard":
+            case "Venusaur":
+            case "Blastoise":
+            case "Raticate":
+            case "Arbok":
+            case "Nidorina":
+            case "Golbat":
+            case "Primeape":
+            case "Graveler":
                 ui.evolveBttn4.image.sprite = ps.I4.sprite;
                 ui.evolveBttn4.interactable = false;
             break;
@@ -959,6 +994,12 @@ public class Manager : MonoBehaviour
          switch (p.Slot5)
         {
             case "Pidgeot":
+            case "Raticate":
+            case "Arbok":
+            case "Nidorina":
+            case "Golbat":
+            case "Primeape":
+            case "Graveler":
                 ui.evolveBttn5.image.sprite = ps.I5.sprite;
                 ui.evolveBttn5.interactable = false;
             break;
@@ -1089,6 +1130,12 @@ public class Manager : MonoBehaviour
         switch (p.Slot6)
         {
             case "Pidgeot":
+            case "Raticate":
+            case "Arbok":
+            case "Nidorina":
+            case "Golbat":
+            case "Primeape":
+            case "Graveler":
                 ui.evolveBttn6.image.sprite = ps.I6.sprite;
                 ui.evolveBttn6.interactable = false;
             break;

@@ -83,8 +83,8 @@ public class MenuLanguage : MonoBehaviour
                 DailyReward.text = "¡Recompensa diaria!";
                 GoldText1.text = "¡Oro gratis!";
                 HugeDeal.text = "GRAN oferta";
-                askRating.text = "Se você gostou, deixe uma classificação!";
-                freeMultiplayer.text = "Obtenha o multiplayer com um pássaro Fire GRÁTIS!";
+                askRating.text = "¡Si te gustó, deja una calificación!";
+                freeMultiplayer.text = "¡Obtén el multijugador con un pájaro Fire GRATIS!";
                 break;
         }
     }

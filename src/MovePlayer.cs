@@ -13,7 +13,7 @@ public class MovePlayer : MonoBehaviour {
 	public Transform Destination;
 	/// <summary>
 	/// Its name is stored as the last center for the current outdoor scene and passed to the
-	/// manager's sync. May be null, in which case no sync happens.
+	/// manager's sync. May be null, in which case neither happens.
 	/// </summary>
 	public Transform ReturnDestination;
 	UIHolder ui;
@@ -55,12 +55,11 @@ public class MovePlayer : MonoBehaviour {
 		if (Destination == null)
 			Destination = M.CenterReturnSpot;
 		// Entering a center records the return spot under a key per outdoor scene. Scenes not
-		// listed here save nothing.
+		// listed here, and entrances with no return spot, save nothing.
 		if (Destination.name == "CenterSpot"){
 			M.CenterGO.SetActive(true);
-			switch(Loader.SceneName()){
+			switch(ReturnDestination != null ? Loader.SceneName() : null){
 				case "Outside":
-					// Assumes ReturnDestination is set on center entrances in these scenes.
 					PlayerPrefs.SetString("LastCenter",ReturnDestination.name);
 					break;
 				case "Outside2":
@@ -87,6 +86,6 @@ public class MovePlayer : MonoBehaviour {
 		if (ui.GuiderText.gameObject.activeInHierarchy)
 			ui.GuiderText.gameObject.SetActive(false);
 		// Resets camera look after the teleport so the view follows the destination rotation.
-		Camera.main.transform.rotation = Quaternion.identity;
+		Camera.main.transform.localRotation = Quaternion.identity;
 	}
 }

@@ -87,9 +87,9 @@ public class EffectsTests
         Host.Frame();
         Assert.True(flyer.GetBool("Fly"));
         Assert.Equal(new Vector3(0, 10, 0), body.velocity);
-        Assert.Equal(0.002f, float.Parse(fps.text, CultureInfo.CurrentCulture), 4);
+        Assert.Equal(500f, float.Parse(fps.text, CultureInfo.CurrentCulture), 1);
         Host.Run(5);
-        Assert.Equal(0.02f, float.Parse(fps.text, CultureInfo.CurrentCulture), 4);
+        Assert.Equal(50f, float.Parse(fps.text, CultureInfo.CurrentCulture), 1);
         Play.NoErrors();
     }
 

@@ -60,18 +60,21 @@ public class StoryPanelTests
     [Fact]
     public void EvolveButtonsOpenByLevelNeverForFinalFormsOtherKindsOrEmptySlotsAndLeaveCloses()
     {
-        Play.Start("Outside", () => { Save(1, "Charmander", 40, 15); Save(2, "Pidgeot", 90, 100); Save(3, "Pidgey", 30, 18); Save(4, "Pikachu", 30, 50); });
+        Play.Start("Outside", () => { Save(1, "Charmander", 40, 15); Save(2, "Pidgeot", 90, 100); Save(3, "Rattata", 30, 20); Save(4, "Squirtle", 30, 16); Save(5, "Pikachu", 30, 50); });
         var manager = Play.Find<Manager>();
         var ui = Play.Find<UIHolder>();
         manager.OpenEvoPanel();
         Assert.False(ui.evolveBttn1.interactable);
         Assert.False(ui.evolveBttn2.interactable);
         Assert.True(ui.evolveBttn3.interactable);
-        Assert.False(ui.evolveBttn4.interactable);
+        Assert.True(ui.evolveBttn4.interactable);
         Assert.False(ui.evolveBttn5.interactable);
+        Assert.False(ui.evolveBttn6.interactable);
         ZPlayerPrefs.SetInt("CharmanderLevel", 16);
+        Play.Find<Player_Story>().RecievePokemon(3, "Raticate");
         manager.OpenEvoPanel();
         Assert.True(ui.evolveBttn1.interactable);
+        Assert.False(ui.evolveBttn3.interactable);
 
         manager.StartCoroutine(manager.LeaveW());
         Host.Run(1.1f);

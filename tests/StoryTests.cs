@@ -137,6 +137,16 @@ public class StoryTests
         Assert.Equal(mart.position, Player.transform.position);
         Assert.True(M.MartGO.activeSelf);
         Assert.Equal("MartReturn", PlayerPrefs.GetString("Spot2"));
+
+        var center = GameObject.Find("CenterSpot").transform;
+        center.rotation = Quaternion.Euler(0, 90, 0);
+        Trigger<MovePlayer>(new Vector3(-20, 1, 0), t => t.Destination = center);
+        MoveTo(new Vector3(-20, 1, 0));
+        Host.Run(1);
+        Assert.Equal(center.position, Player.transform.position);
+        Assert.Equal(center.forward, Camera.main.transform.forward);
+        Assert.True(Player.FP.enabled && M.LJoystick.activeSelf);
+        Assert.Equal("CenterReturn", PlayerPrefs.GetString("LastCenter2"));
         Play.NoErrors();
     }
 

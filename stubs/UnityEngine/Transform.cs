@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         internal readonly List<Transform> children = new List<Transform>();
         internal Vector3 localPosition;
-        internal Quaternion localRotation = Quaternion.identity;
+        public Quaternion localRotation = Quaternion.identity;
 
         public Transform parent { get; private set; }
         public Transform root => parent is null ? this : parent.root;
