@@ -17,14 +17,14 @@ public class CaveTrigger : MonoBehaviour
     {
         if (c.tag == "Player")
         {
-            StartCoroutine(X(c.transform));
+            StartCoroutine(Teleport(c.transform));
         }
     }
 
     /// <summary>
     /// The screen goes black over 0.5 s, the player moves while it is hidden, then it fades back.
     /// </summary>
-    IEnumerator X(Transform c)
+    IEnumerator Teleport(Transform c)
     {
         ui.blk.color = Color.black;
         ui.blk.CrossFadeAlpha(1, 0.5f, false);
@@ -33,8 +33,8 @@ public class CaveTrigger : MonoBehaviour
         // teleport.
         p.UJ.enabled = false;
         yield return new WaitForSeconds(0.5f);
-        c.transform.position = GoToSpot.position;
-        c.transform.rotation = GoToSpot.rotation;
+        c.position = GoToSpot.position;
+        c.rotation = GoToSpot.rotation;
 
         ui.blk.CrossFadeAlpha(0, 0.5f, false);
 

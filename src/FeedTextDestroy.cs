@@ -9,14 +9,14 @@ public class FeedTextDestroy : MonoBehaviour
 
     private void Start()
     {
-         StartCoroutine(Des());
+         StartCoroutine(FadeAndDestroy());
     }
 
     /// <summary>
     /// The text fades during its final second, so seconds should be at least 1; with seconds 4 it
     /// stays three seconds, then fades for one.
     /// </summary>
-    private IEnumerator Des()
+    private IEnumerator FadeAndDestroy()
     {
         yield return new WaitForSeconds(seconds - 1);
         GetComponent<Text>().CrossFadeAlpha(0.0f, 1f, false);

@@ -41,7 +41,7 @@ public class FirstPersonController : MonoBehaviour
                         UltimateJoystick.GetPosition(moveJoystickName).x,
                         0, UltimateJoystick.GetPosition(moveJoystickName).y);
 
-                Vector2 DirectionVertHaut = new Vector2( //Valeurs abolues pour ne pas avoir de resultat negatif
+                Vector2 inputVector = new Vector2( //Valeurs abolues pour ne pas avoir de resultat negatif
                     Mathf.Abs( UltimateJoystick.GetPosition(moveJoystickName).x),
                     Mathf.Abs( UltimateJoystick.GetPosition(moveJoystickName).y)
                     );
@@ -50,20 +50,20 @@ public class FirstPersonController : MonoBehaviour
                 anim.SetBool("Walk", true);
                 // The larger joystick axis scales the move, so a diagonal push is not slowed by
                 // its smaller component; both vertical branches do the same scaling.
-                if (DirectionVertHaut.y > DirectionVertHaut.x)
+                if (inputVector.y > inputVector.x)
                 {
                     if (UltimateJoystick.GetPosition(moveJoystickName).y > 0)
                     {
-                        _directionForward *= Speed * DirectionVertHaut.y;
+                        _directionForward *= Speed * inputVector.y;
                     }
                     else
                     {
-                        _directionForward *= Speed * DirectionVertHaut.y;
+                        _directionForward *= Speed * inputVector.y;
                     }
                 }
                 else
                 {
-                    _directionForward *= Speed * DirectionVertHaut.x;
+                    _directionForward *= Speed * inputVector.x;
                 }
                 // Translate works in local space, so the joystick moves the player relative to
                 // where it faces.

@@ -7,7 +7,7 @@ public class GyaradosMove : MonoBehaviour
     public bool b = false;
     private float dir;
     int holder = 0;
-    float one = -90;
+    float nextAngle = -90;
 
 
     /// <summary>
@@ -34,23 +34,23 @@ public class GyaradosMove : MonoBehaviour
     {
         yield return new WaitForSeconds(t);
         // Each turn targets 90 degrees further round, starting at -180.
-        one -= 90;
-        C();
+        nextAngle -= 90;
+        Turn();
     }
 
     /// <summary>
     /// Turns for 2 seconds, then waits 5 before picking the next target, so the creature circles in
     /// steps.
     /// </summary>
-    private void C()
+    private void Turn()
     {
-        dir = one;
+        dir = nextAngle;
         b = true;
-        Invoke("XXXV", 2);
+        Invoke("StopTurning", 2);
         StartCoroutine(RandomMovement(5));
     }
 
-    void XXXV()
+    void StopTurning()
     {
         b = false;
     }

@@ -7,10 +7,10 @@ public class JustDowner : MonoBehaviour {
     public void P() {
         // Restarts the Downer animation from its first frame on every layer.
         anim.Play("Downer",-1, 0f);
-        StartCoroutine(J());
+        StartCoroutine(HideXPBar());
     }
 
-    IEnumerator J() {
+    IEnumerator HideXPBar() {
         // With no bar assigned, falls back to an active object named "XPBar" and keeps it, as
         // Find cannot see it again while it is hidden.
         if(xpvar == null) {

@@ -30,11 +30,11 @@ public class LoadingScreen : MonoBehaviour
     {
         // The coroutine runs until its first yield before l is read, so l is only zero at that
         // moment.
-        StartCoroutine(X());
+        StartCoroutine(FadeOut());
         l = PlayerPrefs.GetInt("Language");
     }
 
-    private IEnumerator X()
+    private IEnumerator FadeOut()
     {
         // Fades to black over one second and waits for it before destroying the listed objects
         // behind the screen.
@@ -70,7 +70,7 @@ public class LoadingScreen : MonoBehaviour
         while (!async.isDone)
         {
             // async.progress runs 0 to 1, so the text shows whole percents: 0.45 shows 45%.
-            loadProgress = ((int)(async.progress * 100f));
+            loadProgress = (int)(async.progress * 100f);
             if (l == 1)
             {
                 txt.text = "Loading : " + loadProgress.ToString() + "%";

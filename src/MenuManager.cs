@@ -350,7 +350,7 @@ public class MenuManager : MonoBehaviour {
     public void OnEdit2(string m)
     {
         nameText.text = m;
-        PhotonNetwork.player.name = m.ToString();
+        PhotonNetwork.player.name = m;
         PlayerPrefs.SetString("Name", m);
     }
 
@@ -392,24 +392,24 @@ public class MenuManager : MonoBehaviour {
         if(s == "3" && PlayerPrefs.GetInt("SecondEpisode") == 0)
         {
             ThirdEpPanel.SetActive(true);
-            Text tutorialswitch = ThirdEpPanel.GetComponentInChildren<Text>();
+            Text panelText = ThirdEpPanel.GetComponentInChildren<Text>();
             switch (Application.systemLanguage)
             {
 
                 case SystemLanguage.Spanish:
-                    tutorialswitch.text = "¡Completa el segundo episodio primero!";
+                    panelText.text = "¡Completa el segundo episodio primero!";
                     break;
                 case SystemLanguage.Korean:
-                    tutorialswitch.text = "먼저 두 번째 에피소드를 완료하십시오!";
+                    panelText.text = "먼저 두 번째 에피소드를 완료하십시오!";
                     break;
                 case SystemLanguage.Portuguese:
-                    tutorialswitch.text = "Complete o segundo episódio primeiro!";
+                    panelText.text = "Complete o segundo episódio primeiro!";
                     break;
                 case SystemLanguage.Thai:
-                    tutorialswitch.text = "ตอนที่สองเสร็จสมบูรณ์!";
+                    panelText.text = "ตอนที่สองเสร็จสมบูรณ์!";
                     break;
                 default:
-                    tutorialswitch.text = "Complete the second episode first!";
+                    panelText.text = "Complete the second episode first!";
                     break;
 
             }
@@ -521,21 +521,21 @@ public class MenuManager : MonoBehaviour {
             }
         }
 
-        AdOptions Shownoads = new AdOptions();
-        Shownoads.ShowPrePopup = false;
-        Shownoads.ShowPostPopup = true;
+        AdOptions options = new AdOptions();
+        options.ShowPrePopup = false;
+        options.ShowPostPopup = true;
         switch (i)
         {
             case 1: //Diamonds
-                Ads.RequestInterstitialAd(Constants.DIAMONDV4VCID, Shownoads);
+                Ads.RequestInterstitialAd(Constants.DIAMONDV4VCID, options);
                 break;
             case 2: //Gold
-                Ads.RequestInterstitialAd(Constants.GOLDV4VCID, Shownoads);
+                Ads.RequestInterstitialAd(Constants.GOLDV4VCID, options);
                 break;
             // The interstitial turns the post-popup off, which the two reward cases keep on.
             case 3:
-                Shownoads.ShowPostPopup = false;
-                Ads.RequestInterstitialAd(Constants.InterstitialZoneID, Shownoads);//Interstitial
+                options.ShowPostPopup = false;
+                Ads.RequestInterstitialAd(Constants.InterstitialZoneID, options);//Interstitial
                 break;
         }
     }

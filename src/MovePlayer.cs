@@ -28,7 +28,7 @@ public class MovePlayer : MonoBehaviour {
 
 	void OnTriggerEnter(Collider c){
 		if (c.tag == "Player"){
-			StartCoroutine(X());
+			StartCoroutine(Teleport());
 		}
 	}
 
@@ -45,7 +45,7 @@ public class MovePlayer : MonoBehaviour {
 	/// Locks input, fades to black, teleports, then restores input. The one-second wait outlasts
 	/// the 0.4s fade, so the move is never seen.
 	/// </summary>
-	IEnumerator X(){
+	IEnumerator Teleport(){
 		p.FP.enabled = false;
 		p.UJ.enabled = false; 
 		M.LJoystick.SetActive(false);

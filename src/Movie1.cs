@@ -45,14 +45,14 @@ public class Movie1 : MonoBehaviour {
 		regScreen.SetActive(false);
 		four.SetActive(false);
 		end.SetActive(false);
-		StartCoroutine(X());
+		StartCoroutine(Timeline());
 	}
 
 	/// <summary>
 	/// Each wait is tuned to the one-second cross-fades. A swap happens only after blk reaches full
 	/// opacity, so the cut is hidden. Shortening a wait shows the swap.
 	/// </summary>
-	IEnumerator X(){
+	IEnumerator Timeline(){
 		blk.CrossFadeAlpha(0f, 1f, false);
 		CharizardAnim.SetBool("Fly",true);
 		CharizardAnim.SetBool("Idle",false);
@@ -117,7 +117,7 @@ public class Movie1 : MonoBehaviour {
 		bttleTxt.text = "... and earn badges!";
 		// The badge popup is parented to the canvas after spawning and relies on a child named
 		// "Image".
-		GameObject g = Instantiate(BadgeWinnerPref,Vector3.zero,Quaternion.identity) as GameObject;
+		GameObject g = Instantiate(BadgeWinnerPref,Vector3.zero,Quaternion.identity);
 		Text t = g.GetComponentInChildren<Text>();
 		Image i = g.transform.Find("Image").GetComponent<Image>();
 		g.transform.SetParent(canvas);

@@ -12,27 +12,27 @@ public class lol : MonoBehaviour {
     public GameObject cube;
 
     public float amount = 10f;
-    private bool vb = false;
+    private bool versionBool = false;
 
     // Use this for initialization
     void Start () {
         // First interstitial request after 10 seconds, then every 50 seconds while this component
         // stays enabled.
         InvokeRepeating("Ads", 10f, 50f);
-        // vb stays false until Remote Settings delivers an update, so the label reads "False"
+        // versionBool stays false until Remote Settings delivers an update, so the label reads "False"
         // before then.
-        RemoteSettings.Updated += new RemoteSettings.UpdatedEventHandler(Updayte);
+        RemoteSettings.Updated += new RemoteSettings.UpdatedEventHandler(OnRemoteSettingsUpdated);
         SIS.IAPManager.purchaseSucceededEvent += HandleSuccessfulPurchase;
     }
 	
 	// Update is called once per frame
 	void Update () {
-        pxAmount.text = vb.ToString();
+        pxAmount.text = versionBool.ToString();
     }
 
-    void Updayte()
+    void OnRemoteSettingsUpdated()
     {
-        vb = RemoteSettings.GetBool("VersionBool");
+        versionBool = RemoteSettings.GetBool("VersionBool");
     }
 
     public void Throw()
