@@ -72,10 +72,9 @@ public class Biomes : MonoBehaviour
                 }
                 break;
         }
-        GameObject gO = Instantiate(Biome[T.ToString()]);
         // Only the latest spawned biome is tracked; a previous one left alive is no longer
         // referenced here.
-        CurrentBiome = gO;
+        CurrentBiome = Instantiate(Biome[T.ToString()]);
     }
 
     public GameObject SpawnBiomeCraft(BattlePlayer.BiomeType T)
@@ -89,9 +88,8 @@ public class Biomes : MonoBehaviour
                 Biome.Add(T.ToString(), Craft);
             }
         }
-        GameObject gO = Instantiate(Biome[T.ToString()]);
-        CurrentBiome = gO;
-        return gO;
+        CurrentBiome = Instantiate(Biome[T.ToString()]);
+        return CurrentBiome;
     }
 
     /// <summary>

@@ -210,7 +210,7 @@ public class CanvasHolder : MonoBehaviour
     {
         switch (id)
         {
-            case ("bike"):
+            case "bike":
                 BikeScreen.SetActive(false);
                 bikeButton.gameObject.SetActive(true);
                 break;

@@ -60,7 +60,7 @@ public class Manager : MonoBehaviour
     void Start()
     {
         p = FindObjectOfType<Player_Story>();
-        player = p.gameObject.transform;
+        player = p.transform;
         ui = FindObjectOfType<UIHolder>();
         ps = FindObjectOfType<PanelSync>();
         AST = FindObjectOfType<Audio_Story>();
@@ -88,8 +88,7 @@ public class Manager : MonoBehaviour
                 {
                     PlayerPrefs.SetString("Spot", "CenterReturn");
                 }
-                Transform ctr = GameObject.Find(PlayerPrefs.GetString("Spot")).transform;
-                CenterReturnSpot = ctr;
+                CenterReturnSpot = GameObject.Find(PlayerPrefs.GetString("Spot")).transform;
                 break;
             case "Outside2":
                 // A first visit has no saved spot, so CenterReturn is written as the default. The
@@ -180,60 +179,45 @@ public class Manager : MonoBehaviour
             {
                 // Max health comes from the creature's name and its saved level, so it always
                 // matches the current level.
-                float f = PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", f);
+                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level")));
             }
         }
         else if (p.Slot3 == string.Empty)
         {
             if (h1 == -100 && h2 == -100)
             {
-                float f = PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", f);
-                float j = PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", j);
+                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level")));
             }
         }
         else if (p.Slot4 == string.Empty)
         {
             if (h1 == -100 && h2 == -100 && h3 == -100)
             {
-                float f = PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", f);
-                float j = PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", j);
-                float y = PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", y);
+                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level")));
             }
         }
         else if (p.Slot5 == string.Empty)
         {
             if (h1 == -100 && h2 == -100 && h3 == -100 && h4 == -100)
             {
-                float f = PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", f);
-                float j = PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", j);
-                float y = PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", y);
-                float s = PokemonStats.MaxHealth(p.Slot4, ZPlayerPrefs.GetInt(p.Slot4 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot4 + "Health", s);
+                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot4 + "Health", PokemonStats.MaxHealth(p.Slot4, ZPlayerPrefs.GetInt(p.Slot4 + "Level")));
             }
         }
         else if (p.Slot6 == string.Empty)
         {
             if (h1 == -100 && h2 == -100 && h3 == -100 && h4 == -100 && h5 == -100)
             {
-                float f = PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", f);
-                float j = PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", j);
-                float y = PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", y);
-                float s = PokemonStats.MaxHealth(p.Slot4, ZPlayerPrefs.GetInt(p.Slot4 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot4 + "Health", s);
-                float c = PokemonStats.MaxHealth(p.Slot5, ZPlayerPrefs.GetInt(p.Slot5 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot5 + "Health", c);
+                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot4 + "Health", PokemonStats.MaxHealth(p.Slot4, ZPlayerPrefs.GetInt(p.Slot4 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot5 + "Health", PokemonStats.MaxHealth(p.Slot5, ZPlayerPrefs.GetInt(p.Slot5 + "Level")));
             }
         }
         else
@@ -241,18 +225,12 @@ public class Manager : MonoBehaviour
             // All six slots are filled. Every one must read -100 before any is refilled.
             if (h1 == -100 && h2 == -100 && h3 == -100 && h4 == -100 && h5 == -100 && h6 == -100)
             {
-                float f = PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", f);
-                float j = PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", j);
-                float y = PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", y);
-                float s = PokemonStats.MaxHealth(p.Slot4, ZPlayerPrefs.GetInt(p.Slot4 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot4 + "Health", s);
-                float c = PokemonStats.MaxHealth(p.Slot5, ZPlayerPrefs.GetInt(p.Slot5 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot5 + "Health", c);
-                float ma = PokemonStats.MaxHealth(p.Slot6, ZPlayerPrefs.GetInt(p.Slot6 + "Level"));
-                ZPlayerPrefs.SetFloat(p.Slot6 + "Health", ma);
+                ZPlayerPrefs.SetFloat(p.Slot1 + "Health", PokemonStats.MaxHealth(p.Slot1, ZPlayerPrefs.GetInt(p.Slot1 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot2 + "Health", PokemonStats.MaxHealth(p.Slot2, ZPlayerPrefs.GetInt(p.Slot2 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot3 + "Health", PokemonStats.MaxHealth(p.Slot3, ZPlayerPrefs.GetInt(p.Slot3 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot4 + "Health", PokemonStats.MaxHealth(p.Slot4, ZPlayerPrefs.GetInt(p.Slot4 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot5 + "Health", PokemonStats.MaxHealth(p.Slot5, ZPlayerPrefs.GetInt(p.Slot5 + "Level")));
+                ZPlayerPrefs.SetFloat(p.Slot6 + "Health", PokemonStats.MaxHealth(p.Slot6, ZPlayerPrefs.GetInt(p.Slot6 + "Level")));
             }
         }
     }
@@ -1470,8 +1448,7 @@ public class Manager : MonoBehaviour
     public void Sync(string n)
     {
         current = n;
-        Transform ctr = GameObject.Find(n).transform;
-        CenterReturnSpot = ctr;
+        CenterReturnSpot = GameObject.Find(n).transform;
         switch (Loader.SceneName())
         {
             case "Outside":

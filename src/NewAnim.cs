@@ -126,7 +126,7 @@ public class NewAnim : MonoBehaviour {
 		bellsprout.SetActive(true);
 		script.text = string.Empty;
 		// Needs the child path Oak/Arrow under oak. The arrow is hidden until the follow step.
-		oakArr = oak.transform.Find("Oak").transform.Find("Arrow").gameObject;
+		oakArr = oak.transform.Find("Oak").Find("Arrow").gameObject;
 		oakArr.SetActive(false);
 		yield return new WaitForSeconds(1f); 
 		uione.SetActive(true); 
